@@ -141,10 +141,10 @@ public class AlternateAnimation : MonoBehaviour
         yield return new WaitForSecondsRealtime(waitPlayTime);
         while (true)
         {
-            // Pausing ends the loop, so Continue after Pause does not resume by itself; Play must
-            // be called again.
-            if (IsPlaying == false || FrameCount == 0) break;
+            // While paused the loop waits, so Continue resumes from the current frame.
+            if (FrameCount == 0) break;
             yield return new WaitForEndOfFrame();
+            if (IsPlaying == false) continue;
             mDelta += Time.deltaTime;
             // At FPS 5, a frame advances once more than 0.2 s has gathered; the leftover time is
             // dropped, not carried over.

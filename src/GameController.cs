@@ -78,9 +78,9 @@ public class GameController : MonoBehaviour
     }
     void Create(Vector2 mousePos)
     {
-        // Reuses the first effect whose isPlaying is true and restarts it there; a new effect is
-        // created only when none is playing.
-        ClickEffects clickEffects = effectList.Find(p => p.isPlaying == true);
+        // Reuses the first effect that is not playing; a new effect is created only when every
+        // effect is still playing.
+        ClickEffects clickEffects = effectList.Find(p => p.isPlaying == false);
         if (clickEffects == null)
         {
             GameObject go = ResourcesManager.Instance.GetGameObject("Effect/ClickEffects", "ClickEffects");
@@ -113,7 +113,7 @@ public class GameController : MonoBehaviour
         Application.OpenURL(UtilPath.androidFavoURL);
     }
 
-    public void AdsSHowHide(AdsType adsType, bool isOn)
+    public void AdsSHowHide(AdsType adsType, bool isOn = true)
     {
         AdsManager.Instance.AdsSHowHide(adsType, isOn);
     }

@@ -32,11 +32,11 @@ public class HintNode : Node
         }
         GameTool.SetImageSprite(icon_hint, UtilPath.lang + GameController.Instance.gameLanguage + "_hint");
 
-        UIEventListener.Get(leftBtn).onClick = p =>
+        UIEventListener.Get(leftBtn).onClick = () =>
         {
             MoveTo(true);
         };
-        UIEventListener.Get(rightBtn).onClick = p =>
+        UIEventListener.Get(rightBtn).onClick = () =>
         {
             MoveTo(false);
         };

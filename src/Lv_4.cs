@@ -62,14 +62,13 @@ public class Lv_4 : LevelFrame {
 
 	public override void UseGoods (string goodsName, GameObject zoneGo){
 		base.UseGoods (goodsName, zoneGo);
-		// Using d_xq does not call PlayXrAnim, so the xq pieces should be placed before the last
-		// sz or hlb.
 		if(d_xq.name == goodsName){
 			// Shifts the stack by one: the third piece appears only if the second exists, and the
 			// second only if the first does. Three uses fill all three.
 			sw_xq2.SetActive(sw_xq1.activeSelf);
 			sw_xq1.SetActive(sw_xq.activeSelf);
 			sw_xq.SetActive(true);
+			PlayXrAnim();
 		}else if(d_sz.name == goodsName){
 			// The same shift for the two-piece sz stack.
 			sw_sz1.SetActive(sw_sz.activeSelf);

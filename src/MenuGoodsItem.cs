@@ -94,6 +94,7 @@ public class MenuGoodsItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     {
         if (Data.IsShow)
         {
+            NodeManager.OpenNode<ShowNode>(false, true).SetIcon(Data.ShowUrl);
         }
     }
     //拖动开始时获得图片的位置

@@ -41,11 +41,11 @@ public class OverNode : Node
         GameController.Instance.AdsSHowHide(AdsType.cube);
         GameController.Instance.AdsSHowHide(AdsType.banner, false);
 
-        UIEventListener.Get(resetBtn).onClick = p =>
+        UIEventListener.Get(resetBtn).onClick = () =>
           {
               FrameManager.Instance.ResetFrame();
           };
-        UIEventListener.Get(homeBtn).onClick = p =>
+        UIEventListener.Get(homeBtn).onClick = () =>
           {
               FrameManager.Instance.OpenFrame<MainFrame>(false);
           };

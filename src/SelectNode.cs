@@ -63,11 +63,11 @@ public class SelectNode : Node
         base.Init();
         // Starts hidden until it is opened.
         gameObject.SetActive(false);
-        UIEventListener.Get(leftBtn).onClick = p =>
+        UIEventListener.Get(leftBtn).onClick = () =>
          {
              MoveTo(false);
          };
-        UIEventListener.Get(rightBtn).onClick = p =>
+        UIEventListener.Get(rightBtn).onClick = () =>
          {
              MoveTo(true);
          };

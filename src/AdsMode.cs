@@ -1,0 +1,8 @@
+/// <summary>
+/// 广告平台
+/// </summary>
+public enum AdsMode
+{
+    GoogleMobileAds,
+    GDT,
+}

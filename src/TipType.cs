@@ -1,0 +1,7 @@
+/// <summary>
+/// 提示类型
+/// </summary>
+public enum TipType
+{
+    HintTip,
+}

@@ -1,0 +1,69 @@
+// Stand-in for the Google Mobile Ads SDK (GoogleMobileAds, GoogleMobileAds.Api): views and
+// interstitials load at once and keep whether they are shown. No ad service is reached.
+using System;
+
+namespace GoogleMobileAds
+{
+    /// <summary>The SDK's entry point; the game only names its namespace.</summary>
+    public static class MobileAds { }
+}
+
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition { Bottom, Center }
+
+    public class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize(), MediumRectangle = new AdSize(), IABBanner = new AdSize(), Leaderboard = new AdSize();
+    }
+
+    public class AdRequest
+    {
+        public class Builder
+        {
+            public AdRequest Build() { return new AdRequest(); }
+        }
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message { get; set; }
+    }
+
+    public class BannerView
+    {
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
+        public bool IsShown { get; private set; }
+        public void LoadAd(AdRequest request)
+        {
+            IsShown = true;
+            if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+        }
+        public void Show() { IsShown = true; }
+        public void Hide() { IsShown = false; }
+        public void Destroy() { IsShown = false; }
+    }
+
+    public class InterstitialAd
+    {
+        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        bool loaded;
+        public InterstitialAd(string adUnitId) { }
+        public bool IsShown { get; private set; }
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+        }
+        public bool IsLoaded() { return loaded; }
+        public void Show()
+        {
+            IsShown = true;
+            if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
+        }
+        public void Destroy() { IsShown = false; }
+    }
+}
