@@ -94,11 +94,15 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip clip) { }
     }
 
-    /// <summary>Plays nothing: there are no clips. Clip events come from EngineHost.AnimationEvent.</summary>
+    /// <summary>
+    /// Plays nothing: there are no clips. It records that a clip was started, and the clip's events
+    /// come from EngineHost.AnimationEvent.
+    /// </summary>
     public class Animator : Behaviour
     {
+        internal bool played;
         public void SetBool(string name, bool value) { }
-        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { }
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { played = true; }
     }
 
     public class Canvas : Behaviour { }

@@ -55,12 +55,15 @@ namespace UnityEngine
             Step();
         }
 
-        /// <summary>A clip's event, as the animation system sends it: only while the object and its Animator run.</summary>
+        /// <summary>
+        /// A clip's event, as the animation system sends it: only once a clip was started, while the
+        /// object and its Animator run.
+        /// </summary>
         public static void AnimationEvent(GameObject go, string methodName)
         {
             var animator = go.GetComponent<Animator>();
-            if (!go.activeInHierarchy || animator == null || !animator.enabled)
-                throw new InvalidOperationException(go.name + " is not animating: no clip event reaches it");
+            if (!go.activeInHierarchy || animator == null || !animator.enabled || !animator.played)
+                throw new InvalidOperationException(go.name + " is not playing a clip: no clip event reaches it");
             go.SendMessage(methodName);
         }
 
