@@ -10,7 +10,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static float timeScale = 1;

@@ -9,10 +9,8 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
     }
 
@@ -65,7 +63,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Abs(float f) { return Math.Abs(f); }
         public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }

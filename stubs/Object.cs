@@ -147,7 +147,6 @@ namespace UnityEngine
         {
             Scene.invokes.Add(new Scene.Invocation { owner = this, method = methodName, at = Time.time + time });
         }
-        public void CancelInvoke() { Scene.invokes.RemoveAll(i => i.owner == this); }
         public void CancelInvoke(string methodName)
         {
             Scene.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
@@ -186,8 +185,6 @@ namespace UnityEngine
             parentTransform.children.Remove(this);
             parentTransform.children.Add(this);
         }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         /// <summary>A child by name, or by a path of names joined with '/'.</summary>
         public Transform Find(string path)
         {

@@ -236,7 +236,6 @@ namespace UnityEngine
         internal static void Frame(float step)
         {
             frame++;
-            Time.unscaledDeltaTime = step;
             Time.deltaTime = step * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += step;
