@@ -161,7 +161,7 @@ namespace UnityEngine
         [SerializeField] Vector3 m_LocalScale = Vector3.one;
         [SerializeField] Vector3 m_LocalEulerAngles;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
         public void SetParent(Transform p) { SetParent(p, true); }
         /// <summary>A scene object put under a prefab asset becomes part of that asset.</summary>
         public void SetParent(Transform p, bool worldPositionStays)
