@@ -10,8 +10,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
-        public static float realtimeSinceStartup { get; internal set; }
+        internal static float time { get; set; }
+        internal static float realtimeSinceStartup { get; set; }
         public static float timeScale = 1;
     }
 

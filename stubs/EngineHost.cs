@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class EngineHost
     {
-        public const float FrameTime = 1f / 60;
+        const float FrameTime = 1f / 60;
         /// <summary>What Application.persistentDataPath answers; set it before the game first reads it.</summary>
         public static string DataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PuzzleGame");
 
