@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads SDK (UnityEngine.Advertisements): ready once initialized, and a shown
-// ad reports that it was watched to the end. No ad service is reached.
+// ad, written to the console, reports that it was watched to the end. No ad service is reached.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -18,6 +18,7 @@ namespace UnityEngine.Advertisements
         public static bool IsReady(string placementId) { return initialized; }
         public static void Show(string placementId, ShowOptions showOptions)
         {
+            Console.WriteLine("Advertisement.Show: " + placementId);
             if (showOptions.resultCallback != null) showOptions.resultCallback(ShowResult.Finished);
         }
     }

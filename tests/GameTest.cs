@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -11,21 +10,17 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the game as its start scene does, on the stand-in engine, with saves in a folder of the
-/// tests' own, and plays it through taps, drags and clip events. The scene data that a real prefab
-/// holds (level slots, scene names, list items, an Animator where a script fetches one) is filled
-/// into the kept placeholder prefabs before the game loads them.
+/// Starts the game through the start (example/), which fills in the scene content, on the stand-in
+/// engine with saves in a folder of the tests' own, and plays it through taps, drags and clip events.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
     protected readonly StringWriter log = new StringWriter();
     readonly TextWriter stdout = Console.Out;
-    static readonly HashSet<int> filledLevels = new HashSet<int>();
 
     static GameTest()
     {
         EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "puzzle-game-tests");
-        FillPrefabs();
     }
 
     protected GameTest()
@@ -42,74 +37,9 @@ public abstract class GameTest : IDisposable
         Console.SetOut(stdout);
     }
 
-    protected static GameObject Prefab(string path) { return Resources.Load<GameObject>("Prefabs/" + path); }
-
-    static GameObject Child(Transform parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        go.AddComponent<Image>();
-        return go;
-    }
-
-    static void FillPrefabs()
-    {
-        var select = Prefab("Node/SelectNode").GetComponent<SelectNode>();
-        for (int i = 0; i < 30; i++)
-        {
-            GameObject item = Child(select.levelPanel.content, "SelectItem");
-            Child(item.transform, "Select");
-            select.levelItemList.Add(item.AddComponent<SelectItem>());
-        }
-        for (int page = 0; page < 3; page++)
-        {
-            GameObject dot = Child(select.transform, "Page" + page);
-            dot.SetActive(false);
-            select.selectIconList.Add(dot);
-            select.levelPanelList.Add(-1280 * page);
-        }
-        Prefab("Frame/MenuFrame").GetComponent<MenuFrame>().prefab.goods.gameObject.AddComponent<Animator>();
-        var hint = Prefab("Node/HintNode").GetComponent<HintNode>();
-        GameObject hintItem = Child(hint.grid, "HintItem");
-        hint.hintItems.Add(hintItem.AddComponent<HintItem>());
-        hint.hintItems[0].image = hintItem.GetComponent<Image>();
-        hint.hintItems[0].text = hintItem.AddComponent<Text>();
-        Prefab("Node/MenuNode").GetComponent<MenuNode>().btnList.Add(Child(Prefab("Node/MenuNode").transform, "0"));
-        GameObject effect = Prefab("Effect/ClickEffects");
-        effect.AddComponent<AlternateAnimation>().ObjectFrames.AddRange(new[] { Child(effect.transform, "f0"), Child(effect.transform, "f1") });
-    }
-
-    /// <summary>Scene names of Lv_N: field d_x is dN_x (its pieces d_x1 … share it), field sw_x is swN_x.</summary>
-    static void FillLevel(int level)
-    {
-        if (!filledLevels.Add(level)) return;
-        GameObject frame = Prefab("Frame/Lv_" + level);
-        var fields = frame.transform.Cast<Transform>().Select(t => t.name).ToList();
-        foreach (Transform t in frame.transform)
-        {
-            if (t.name.StartsWith("sw_")) t.name = "sw" + level + t.name.Substring(2);
-            if (!t.name.StartsWith("d_")) continue;
-            string item = t.name.TrimEnd("0123456789".ToCharArray());
-            t.name = "d" + level + (fields.Contains(item) ? item : t.name).Substring(1);
-        }
-        frame.GetComponent<LevelFrame>().isMove = true;
-    }
-
     protected static GameController StartGame(AdsMode adsMode = AdsMode.GoogleMobileAds, bool isAds = true)
     {
-        var canvas = new GameObject("Canvas");
-        canvas.AddComponent<Canvas>();
-        ((RectTransform)canvas.transform).sizeDelta = new Vector2(1280, 720);
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        var go = new GameObject("GameController");
-        go.SetActive(false);
-        var game = go.AddComponent<GameController>();
-        game.adsMode = adsMode;
-        game.isAds = isAds;
-        game.androidName.Add("com.example.other");
-        go.SetActive(true);
-        EngineHost.Step();
-        return game;
+        return Program.StartGame(adsMode, isAds);
     }
 
     /// <summary>A new start of the game that keeps the saves.</summary>
@@ -122,7 +52,6 @@ public abstract class GameTest : IDisposable
     /// <summary>Opens a level as the level select and the end screen do.</summary>
     protected static LevelFrame OpenLevel(int level)
     {
-        FillLevel(level);
         FrameManager.Instance.OpenFrame(UtilPath.frameLv + level, true, delegate
         {
             FrameManager.Instance.CurrentFrame.ksAnim.Play();
@@ -156,28 +85,7 @@ public abstract class GameTest : IDisposable
         Event("gcAnim");
     }
 
-    static IEnumerable<Transform> Tree(Transform t)
-    {
-        return new[] { t }.Concat(t.Cast<Transform>().SelectMany(Tree));
-    }
-
-    /// <summary>
-    /// Drags the item from the bar onto the level's object of that name whose collider is on (one is
-    /// made where the level has none), as the physics engine reports the overlap.
-    /// </summary>
-    protected static void Use(string item, string zone)
-    {
-        MenuGoodsItem slot = MenuFrame.Instance.FindGoods(item);
-        Assert.True(slot != null, "no " + item + " in the bar");
-        Transform frame = FrameManager.Instance.CurrentFrame.transform;
-        Transform target = Tree(frame).FirstOrDefault(t => t.name == zone && (t.GetComponent<BoxCollider2D>() == null || t.GetComponent<BoxCollider2D>().enabled));
-        if (target == null) target = Child(frame, zone).transform;
-        var collider = target.GetComponent<BoxCollider2D>() ?? target.gameObject.AddComponent<BoxCollider2D>();
-        EngineHost.Drag(slot.gameObject, slot.transform.position + new Vector3(0, 2),
-            () => slot.goods.gameObject.SendMessage("OnTriggerEnter2D", collider));
-    }
-
-    /// <summary>Plays a script: intro, tap X, end X, ev1 X, ev2 X (clip events), use ITEM ZONE, wait S, hide X Y … (scene data).</summary>
+    /// <summary>Plays a script: intro, tap X, end X, ev1 X, ev2 X (clip events), use ITEM ZONE (the start's drag), wait S.</summary>
     protected static void Play(string script)
     {
         foreach (string command in script.Split(';'))
@@ -190,9 +98,8 @@ public abstract class GameTest : IDisposable
                 case "end": Event(w[1]); break;
                 case "ev1": Event(w[1], "Event1"); break;
                 case "ev2": Event(w[1], "Event2"); break;
-                case "use": Use(w[1], w[2]); break;
+                case "use": Program.Command("drag", w[1], w[2]); break;
                 case "wait": EngineHost.Step(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
-                case "hide": foreach (Transform t in Tree(FrameManager.Instance.CurrentFrame.transform).Where(t => w.Contains(t.name))) t.gameObject.SetActive(false); break;
                 default: throw new ArgumentException(command);
             }
         }

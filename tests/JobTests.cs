@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using GoogleMobileAds.Api;
@@ -22,6 +24,24 @@ public class JobTests : GameTest
         Assert.Equal(language, game.gameLanguage);
         Assert.Equal(title, Open<MainFrame>().title.sprite.name);
         Assert.True(UnityAdsMgr.Instance != null && GoogleMobileAdsMgr.Instance != null);
+    }
+
+    [Fact]
+    public void TheStartTakesItsArgumentsAndShowsWhatEachCommandDoesOrOneLineWhyNot()
+    {
+        Console.SetIn(new StringReader("look 2\nclick startBtn\nlook 2\nclick 1\nclick 1\nclick tiShiBtn\nclick btn_hdts\nlook text_ts\nfly\nclick nosuch\nwait soon\ndrag d1_x sw1_x"));
+        Program.Main(new[] { "GDT", "noads" });
+        string output = log.ToString();
+        Assert.Contains("> start GDT noads", output);
+        Assert.Contains("> look 2\n  no active object named 2\n", output);
+        Assert.Contains("2: colour RGBA(0.500, 0.500, 0.500, 1.000)\n", output);
+        Assert.Contains("text_ts: text \"Hint for level 1\"\n  open: Lv_1, MenuFrame, GetHintNode", output);
+        Assert.DoesNotContain("Advertisement.Show", output);
+        Assert.Contains("  unknown command: fly (", output);
+        Assert.Contains("> wait soon\n  The input string 'soon' was not in a correct format.\n", output);
+        Assert.Contains("  no item d1_x in the bar", output);
+        Assert.DoesNotContain("Exception", output);
+        Assert.True(GDTAdsMgr.Instance != null);
     }
 
     [Fact]
@@ -81,9 +101,9 @@ public class JobTests : GameTest
         Tap("d4_sz");
         MenuGoodsItem slot = MenuFrame.Instance.FindGoods("d4_sz");
         Assert.Equal("2", slot.goodsNum.text);
-        Use("d4_sz", "sw4_sz");
+        Play("use d4_sz sw4_sz");
         Assert.Equal("", slot.goodsNum.text);
-        Use("d4_sz", "sw4_sz");
+        Play("use d4_sz sw4_sz");
         Assert.True(Find("sw4_sz1") != null && slot.Data == null && !slot.gameObject.activeSelf);
         bool moved = false;
         frame.moveAction = () => moved = true;
@@ -124,7 +144,7 @@ public class JobTests : GameTest
         StartGame();
         OpenLevel(1);
         Tap("menuBtn");
-        Open<MenuNode>().slider.value = 0.25f;
+        Program.Command("slide", "slider", "0.25");
         Assert.Equal(0.25f, AudioManager.Instance.SoundValue);
         Tap("guideBtn");
         Assert.NotNull(Open<GuideNode>());
@@ -132,7 +152,7 @@ public class JobTests : GameTest
         Tap("dianzanBtn");
         Tap("0");
         Assert.Contains("OpenURL: " + UtilPath.androidFavoURL, log.ToString());
-        Assert.Contains("OpenURL: " + UtilPath.androidOtherURL + "com.example.other", log.ToString());
+        Assert.Contains("OpenURL: " + UtilPath.androidOtherURL + GameController.Instance.androidName[0], log.ToString());
         Tap("tishiBtn");
         Assert.True(GameObject.Find("MenuNode") == null && Open<GetHintNode>() != null);
         Tap("menuBtn");
@@ -158,6 +178,7 @@ public class JobTests : GameTest
         UnityAdsMgr.Instance.HandleShowResult(ShowResult.Skipped);
         Assert.False(DataManage.Instance.levelList[0].hint);
         Tap("btn_hdts");
+        Assert.Contains("Advertisement.Show: rewardedVideo", log.ToString());
         Assert.True(hint.text_ts.gameObject.activeSelf && hint.btn_hdda.interactable);
         Assert.Equal("Hint for level 1", hint.text_ts.text);
         Assert.Equal("btn_tishiyou", icon.sprite.name);
@@ -176,27 +197,25 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void TappingAShowableItemOpensTheViewerWithItsPicture()
+    public void TappingAnItemInTheBarOpensTheViewerWithItsPicture()
     {
         StartGame();
-        GoodsData row = DataManage.Instance.goodsList.Find(p => p.IconID == "d5_cao");
-        row.IsShow = true;
-        row.ShowUrl = "d5_cao_big";
         OpenLevel(5);
         Play("intro; tap d5_cao; tap Item0");
-        Assert.Equal("d5_cao_big", Open<ShowNode>().icon.sprite.name);
+        Assert.Equal("d5_cao", Open<ShowNode>().icon.sprite.name);
     }
 
     [Fact]
-    public void ATapOverEffectsUIShowsAnEffectAndAnIdleOneIsReused()
+    public void ATapOnAFramesBackgroundShowsAnEffectAndAnIdleOneIsReused()
     {
         StartGame();
-        Find("startBtn").tag = "Effects";
         Tap("startBtn");
+        Assert.Null(GameObject.Find("ClickEffects"));
+        Tap("MainFrame");
         Assert.True(Find("ClickEffects").GetComponent<ClickEffects>().isPlaying);
         EngineHost.Step(1);
         Assert.Null(GameObject.Find("ClickEffects"));
-        Tap("startBtn");
+        Tap("MainFrame");
         Assert.NotNull(Find("ClickEffects"));
         Assert.Single(Find("Canvas").transform.Cast<Transform>(), t => t.name == "ClickEffects");
     }
