@@ -111,10 +111,11 @@ public static class SceneContent
         frame.tag = "Effects";
         frame.GetComponent<LevelFrame>().isMove = true;
         string names;
+        string[] hide = hidden.TryGetValue(level, out names) ? names.Split(' ') : new string[0];
         var fields = frame.transform.Cast<Transform>().Select(t => t.name).ToList();
         foreach (Transform t in frame.transform)
         {
-            if (hidden.TryGetValue(level, out names) && names.Split(' ').Contains(t.name)) t.gameObject.SetActive(false);
+            if (hide.Contains(t.name)) t.gameObject.SetActive(false);
             if (t.name.StartsWith("sw_")) t.name = "sw" + level + t.name.Substring(2);
             if (!t.name.StartsWith("d_")) continue;
             string item = t.name.TrimEnd("0123456789".ToCharArray());
