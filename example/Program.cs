@@ -131,7 +131,7 @@ public static class Program
     }
 
     /// <summary>What the object shows: its text, sprite, colour where not white, a toggle's or slider's value, its active children.</summary>
-    public static string Look(GameObject go)
+    static string Look(GameObject go)
     {
         var parts = new List<string>();
         var text = go.GetComponent<Text>();

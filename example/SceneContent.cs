@@ -5,13 +5,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class SceneContent
 {
-    public const int LevelCount = 30;
-
     /// <summary>The fields of each level whose objects the scene starts hidden: its code shows them later.</summary>
     static readonly Dictionary<int, string> hidden = new Dictionary<int, string>
     {
@@ -64,7 +63,8 @@ public static class SceneContent
     {
         if (filled) return;
         filled = true;
-        FillSelectNode();
+        int levelCount = JArray.Parse(Resources.Load<TextAsset>("Config/Level").text).Count;
+        FillSelectNode(levelCount);
         var menu = Prefab("Node/MenuNode").GetComponent<MenuNode>();
         for (int i = 0; i < otherGames; i++) menu.btnList.Add(Child(menu.transform, i.ToString()));
         var hint = Prefab("Node/HintNode").GetComponent<HintNode>();
@@ -77,21 +77,21 @@ public static class SceneContent
         effect.AddComponent<AlternateAnimation>().ObjectFrames.AddRange(new[] { Child(effect.transform, "f0"), Child(effect.transform, "f1") });
         Prefab("Frame/MainFrame").tag = "Effects";
         var goods = JsonConvert.DeserializeObject<List<GoodsData>>(Resources.Load<TextAsset>("Config/Goods").text);
-        for (int level = 1; level <= LevelCount; level++) FillLevel(level, goods);
+        for (int level = 1; level <= levelCount; level++) FillLevel(level, goods);
     }
 
     /// <summary>A slot (a SelectItem with its child Select) for each level, ten to a page, and the page dots.</summary>
-    static void FillSelectNode()
+    static void FillSelectNode(int levelCount)
     {
         var node = Prefab("Node/SelectNode").GetComponent<SelectNode>();
-        for (int i = 0; i < LevelCount; i++)
+        for (int i = 0; i < levelCount; i++)
         {
             GameObject item = Child(node.levelPanel.content, "SelectItem");
             item.transform.localPosition = new Vector3(1280 * (i / 10) + 200 * (i % 5), -200 * (i % 10 / 5));
             Child(item.transform, "Select");
             node.levelItemList.Add(item.AddComponent<SelectItem>());
         }
-        for (int page = 0; page * 10 < LevelCount; page++)
+        for (int page = 0; page * 10 < levelCount; page++)
         {
             GameObject dot = Child(node.transform, "Page" + page);
             dot.SetActive(false);
@@ -124,9 +124,14 @@ public static class SceneContent
         foreach (string target in goods.Where(g => g.IconID.StartsWith("d" + level + "_")).SelectMany(g => g.UseTarget).Distinct())
         {
             Transform shown = frame.transform.Cast<Transform>().FirstOrDefault(t => t.name == target && t.gameObject.activeSelf);
+            if (shown != null)
+            {
+                shown.gameObject.GetCom<BoxCollider2D>();
+                continue;
+            }
             int count;
-            if (shown != null) shown.gameObject.GetCom<BoxCollider2D>();
-            else for (int i = 0; i < (targetCounts.TryGetValue(target, out count) ? count : 1); i++) Child(frame.transform, target).AddComponent<BoxCollider2D>();
+            if (!targetCounts.TryGetValue(target, out count)) count = 1;
+            for (int i = 0; i < count; i++) Child(frame.transform, target).AddComponent<BoxCollider2D>();
         }
     }
 }
