@@ -1,6 +1,7 @@
 // The one copy of the scene content that a real scene and its prefabs hold and the stand-in's
-// placeholder prefabs lack: list items, an Animator where a script fetches one, frame animation
-// frames, tags, each level's scene names, the objects it starts with hidden and its drop targets.
+// placeholder prefabs lack: list items, an Animator where a script fetches one or where it plays
+// its clip by itself (the opening's), frame animation frames, tags, each level's scene names, the
+// objects it starts with hidden and its drop targets.
 // It is filled into the kept placeholders once, before the game first loads them.
 using System.Collections.Generic;
 using System.Linq;
@@ -68,10 +69,18 @@ public static class SceneContent
         var menu = Prefab("Node/MenuNode").GetComponent<MenuNode>();
         for (int i = 0; i < otherGames; i++) menu.btnList.Add(Child(menu.transform, i.ToString()));
         var hint = Prefab("Node/HintNode").GetComponent<HintNode>();
-        var hintItem = Child(hint.grid, "HintItem").AddComponent<HintItem>();
-        hintItem.image = hintItem.GetComponent<Image>();
-        hintItem.text = hintItem.gameObject.AddComponent<Text>();
-        hint.hintItems.Add(hintItem);
+        for (int i = 0; i < 2; i++)
+        {
+            var hintItem = Child(hint.grid, "HintItem" + i).AddComponent<HintItem>();
+            hintItem.image = hintItem.GetComponent<Image>();
+            hintItem.text = hintItem.gameObject.AddComponent<Text>();
+            hintItem.gameObject.SetActive(false);
+            hint.hintItems.Add(hintItem);
+        }
+        var begin = Prefab("Node/BeginNode").GetComponent<BeginNode>();
+        Object.Destroy(begin.anim.gameObject);
+        begin.anim = begin.gameObject.AddComponent<Animator>();
+        begin.anim.playsOnShow = true;
         Prefab("Frame/MenuFrame").GetComponent<MenuFrame>().prefab.goods.gameObject.AddComponent<Animator>();
         GameObject effect = Prefab("Effect/ClickEffects");
         effect.AddComponent<AlternateAnimation>().ObjectFrames.AddRange(new[] { Child(effect.transform, "f0"), Child(effect.transform, "f1") });

@@ -1,6 +1,6 @@
 // Stand-in for the rest of the Unity engine that the game calls: time, input, application,
 // player prefs, log, assets, audio and animation components (which play nothing), cameras,
-// colliders, attributes, yield instructions and the Android bridge (which exists only on Android).
+// colliders, attributes, yield instructions and the Android bridge (whose calls are written).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -100,6 +100,8 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         internal bool played;
+        /// <summary>Whether its controller's default state plays a clip whenever its object is shown; the scene content sets it.</summary>
+        public bool playsOnShow;
         public void SetBool(string name, bool value) { }
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { played = true; }
     }
@@ -162,14 +164,23 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) { this.time = time; }
     }
 
-    /// <summary>Android's Java classes exist only on Android: here they throw, as they do off it.</summary>
+    /// <summary>
+    /// Stand-in for Android's Java objects: there is no Java VM and no Android activity here. A
+    /// static field is an object of that name, and a call on it writes one line, shows nothing and
+    /// answers nothing.
+    /// </summary>
     public class AndroidJavaObject
     {
-        public T GetStatic<T>(string fieldName) { throw new NotSupportedException("AndroidJavaObject is only on Android"); }
-        public void Call(string methodName, params object[] args) { throw new NotSupportedException("AndroidJavaObject is only on Android"); }
+        readonly string name;
+        public AndroidJavaObject(string name) { this.name = name; }
+        public T GetStatic<T>(string fieldName) where T : AndroidJavaObject { return (T)new AndroidJavaObject(fieldName); }
+        public void Call(string methodName, params object[] args)
+        {
+            Console.WriteLine(name + ".Call: " + methodName + (args.Length > 0 ? " " + string.Join(", ", args) : ""));
+        }
     }
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) { throw new NotSupportedException("AndroidJavaClass is only on Android: " + className); }
+        public AndroidJavaClass(string className) : base(className) { }
     }
 }

@@ -56,13 +56,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A clip's event, as the animation system sends it: only once a clip was started, while the
-        /// object and its Animator run.
+        /// A clip's event, as the animation system sends it: only once a clip was started, or while
+        /// the default state plays, while the object and its Animator run.
         /// </summary>
         public static void AnimationEvent(GameObject go, string methodName)
         {
             var animator = go.GetComponent<Animator>();
-            if (!go.activeInHierarchy || animator == null || !animator.enabled || !animator.played)
+            if (!go.activeInHierarchy || animator == null || !animator.enabled || !(animator.played || animator.playsOnShow))
                 throw new InvalidOperationException(go.name + " is not playing a clip: no clip event reaches it");
             go.SendMessage(methodName);
         }

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds, GoogleMobileAds.Api): views and
-// interstitials load at once and keep whether they are shown. No ad service is reached.
+// interstitials load at once; a view writes when it is shown or hidden, with its ad unit id, and an
+// interstitial keeps whether it is shown. No ad service is reached.
 using System;
 
 namespace GoogleMobileAds
@@ -34,16 +35,15 @@ namespace GoogleMobileAds.Api
     {
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
-        public bool IsShown { get; private set; }
+        readonly string adUnitId;
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; }
         public void LoadAd(AdRequest request)
         {
-            IsShown = true;
             if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
         }
-        public void Show() { IsShown = true; }
-        public void Hide() { IsShown = false; }
-        public void Destroy() { IsShown = false; }
+        public void Show() { Console.WriteLine("BannerView.Show: " + adUnitId); }
+        public void Hide() { Console.WriteLine("BannerView.Hide: " + adUnitId); }
+        public void Destroy() { }
     }
 
     public class InterstitialAd

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -54,10 +52,12 @@ public class JobTests : GameTest
         Tap("moergameBtn");
         Assert.Contains("OpenURL: " + UtilPath.androidFavoURL, log.ToString());
         Assert.Contains("OpenURL: " + UtilPath.androidMoreURL, log.ToString());
+        Assert.Throws<ArgumentException>(() => Program.Command("event", "BeginNode", "CloseNode"));
         Tap("openingBtn");
         Assert.True(Open<BeginNode>().mask.activeSelf);
-        Tap("startBtn");
+        Event("BeginNode", "CloseNode");
         Assert.Null(GameObject.Find("BeginNode"));
+        Tap("startBtn");
         Assert.NotNull(Open<SelectNode>());
         Restart();
         Assert.True(Open<MainFrame>().audioBtn.isOn);
@@ -186,6 +186,11 @@ public class JobTests : GameTest
         HintNode answers = Open<HintNode>();
         Assert.Equal("Answer for level 1", answers.hintItems[0].text.text);
         Assert.Equal("hint_1", answers.hintItems[0].image.sprite.name);
+        Assert.True(answers.rightBtn.activeSelf && !answers.leftBtn.activeSelf);
+        Tap("rightBtn");
+        EngineHost.Step(0.2f);
+        Assert.True(answers.leftBtn.activeSelf && !answers.rightBtn.activeSelf);
+        Assert.Equal("Second answer for level 1", answers.hintItems[1].text.text);
         Restart();
         OpenLevel(1);
         Assert.Equal("btn_tishiyou", MenuFrame.Instance.tiShiBtn.GetComponent<Image>().sprite.name);
@@ -220,28 +225,32 @@ public class JobTests : GameTest
         Assert.Single(Find("Canvas").transform.Cast<Transform>(), t => t.name == "ClickEffects");
     }
 
-    static BannerView View(string field)
+    /// <summary>The log lines that begin with the prefix, without it.</summary>
+    string[] Lines(string prefix)
     {
-        return (BannerView)typeof(GoogleMobileAdsMgr).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GoogleMobileAdsMgr.Instance);
+        return log.ToString().Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length).TrimEnd()).ToArray();
     }
 
     [Fact]
     public void EachAdModeShowsAndHidesItsAdsThroughAdsManager()
     {
         StartGame();
+        EngineHost.Step();
+        log.GetStringBuilder().Clear();
         AdsManager.Instance.AdsSHowHide(AdsType.banner, true);
-        Assert.True(View("BannerView").IsShown);
-        AdsManager.Instance.AdsSHowHide(AdsType.banner, false);
-        Assert.False(View("BannerView").IsShown);
         OpenLevel(1).OverFrame(false, "sb");
-        Assert.True(View("BoxView").IsShown);
         Play("wait 1.1; tap homeBtn");
-        Assert.False(View("BoxView").IsShown);
+        Assert.Equal(new[] { "Show: " + UtilPath.androidBannerAdId, "Show: " + UtilPath.androidBoxAdId, "Hide: " + UtilPath.androidBannerAdId,
+            "Hide: " + UtilPath.androidBoxAdId }, Lines("BannerView."));
         EngineHost.Reset();
+        log.GetStringBuilder().Clear();
         StartGame(AdsMode.GDT);
         Assert.True(GDTAdsMgr.Instance != null && UnityAdsMgr.Instance != null && GoogleMobileAdsMgr.Instance == null);
-        AdsManager.Instance.AdsSHowHide(AdsType.cube, true);
-        AdsManager.Instance.AdsSHowHide(AdsType.banner, false);
+        EngineHost.Step(10);
+        OpenLevel(1).OverFrame(true, "cg");
+        Play("wait 1.1; tap homeBtn");
+        Assert.Equal(new[] { "SetGDTAdsArg YOUR_GDT_APP_ID, YOUR_GDT_BANNER_AD_ID, YOUR_GDT_CUBE_AD_ID, YOUR_GDT_INTERSTITIAL_AD_ID, 320, 180000",
+            "loadInterteristalAd", "loadInterteristalAd", "showCubeAd", "hideBannerAd", "hideCubeAd" }, Lines("currentActivity.Call: "));
     }
 
     [Fact]
