@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds, GoogleMobileAds.Api): views and
-// interstitials load at once; a view writes when it is shown or hidden, with its ad unit id, and an
-// interstitial keeps whether it is shown. No ad service is reached.
+// interstitials load at once, and a view writes when it is shown or hidden, with its ad unit id. No
+// ad service is reached.
 using System;
 
 namespace GoogleMobileAds
@@ -52,7 +52,6 @@ namespace GoogleMobileAds.Api
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         bool loaded;
         public InterstitialAd(string adUnitId) { }
-        public bool IsShown { get; private set; }
         public void LoadAd(AdRequest request)
         {
             loaded = true;
@@ -61,9 +60,8 @@ namespace GoogleMobileAds.Api
         public bool IsLoaded() { return loaded; }
         public void Show()
         {
-            IsShown = true;
             if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
         }
-        public void Destroy() { IsShown = false; }
+        public void Destroy() { }
     }
 }
