@@ -126,9 +126,11 @@ public class AlternateAnimation : MonoBehaviour
     /// </summary>
     public void PlayReverse()
     {
-        // Only sets the direction; nothing plays unless a playback loop is already running.
-        IsPlaying = true;
+        // A running loop turns back from its current frame; a stopped or finished animation starts
+        // a new one from the last frame.
         Foward = false;
+        if (!IsPlaying) { StopAllCoroutines(); StartCoroutine(PlayAnimation()); }
+        IsPlaying = true;
     }
     /// <summary>
     /// 播放动画协程等待
@@ -136,7 +138,7 @@ public class AlternateAnimation : MonoBehaviour
     /// <returns></returns>
     IEnumerator PlayAnimation()
     {
-        mCurFrame = 0;
+        mCurFrame = Foward ? 0 : FrameCount;
         // Realtime wait, so the start delay ignores Time.timeScale.
         yield return new WaitForSecondsRealtime(waitPlayTime);
         while (true)
@@ -162,8 +164,8 @@ public class AlternateAnimation : MonoBehaviour
                 }
                     
 
-                // Past the last frame: loop restarts at 0, ping-pong turns back on the last frame,
-                // otherwise playback stops and the end callback runs.
+                // Past the last frame: loop restarts at 0, ping-pong turns back to the frame before the
+                // last, otherwise playback stops and the end callback runs.
                 if (mCurFrame >= FrameCount)
                 {
                     if (Loop) // 循环播放
@@ -171,7 +173,7 @@ public class AlternateAnimation : MonoBehaviour
                         if (PingPong) // 往返播放
                         {
                             Foward = false;
-                            mCurFrame = FrameCount - 1;
+                            mCurFrame = Mathf.Max(FrameCount - 2, 0);
                         }
                         else
                         {
@@ -197,7 +199,7 @@ public class AlternateAnimation : MonoBehaviour
                         if (PingPong) // 往返播放
                         {
                             Foward = true;
-                            mCurFrame = 0;
+                            mCurFrame = Mathf.Min(1, FrameCount - 1);
                         }
                         else
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using UnityEngine;
 using GoogleMobileAds;
@@ -18,7 +19,7 @@ public class GoogleMobileAdsMgr : MonoBehaviour
     /// Ad SDK events can arrive off the main thread; handlers queue their work here and Update runs
     /// it on the main thread.
     /// </summary>
-    Queue<Action> callbackQueue = new Queue<Action>();
+    ConcurrentQueue<Action> callbackQueue = new ConcurrentQueue<Action>();
 
     void Awake()
     {
@@ -47,9 +48,10 @@ public class GoogleMobileAdsMgr : MonoBehaviour
 
     void Update()
     {   
-        while(callbackQueue.Count > 0)
+        Action callback;
+        while(callbackQueue.TryDequeue(out callback))
         {
-            callbackQueue.Dequeue()();
+            callback();
         }  
     }
 

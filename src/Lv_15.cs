@@ -50,6 +50,7 @@ public class Lv_15 : LevelFrame {
 
         // The two later items stay inert until this animation has finished.
         mbAnim.onEndEvent = delegate {
+            mbAnim.Hide();
             UIEventListener.Get(d_gyj).onClickGo = MenuFrame.Instance.AddGoods;
             UIEventListener.Get(d_byj).onClickGo = MenuFrame.Instance.AddGoods;
         };
@@ -68,8 +69,8 @@ public class Lv_15 : LevelFrame {
     }
     void OnClickWB()
     {
-        // While any of these three objects is still shown, tapping fails the level; once they are
-        // all hidden by mcAnim, the tap gives the hidden item instead.
+        // While any of these three objects is still shown, tapping fails the level; once mcAnim has
+        // hidden the first two and mbAnim has ended, the tap gives the hidden item instead.
         if (hlAnim.gameObject.activeSelf||nwAnim.gameObject.activeSelf || mbAnim.gameObject.activeSelf)
         {
             nwAnim.Play();

@@ -104,6 +104,7 @@ public class MenuFrame : MonoBehaviour
             // Levels must set their gcAnim callbacks after this runs, or they are wiped.
             gcAnimEnd = null;
             gcAnimEvent = null;
+            getCallBack = null;
             skipBtn.SetActive(true);
             moveBtnPanel.ShowHide(false);
             getGoodsPanel.SetActive(false);

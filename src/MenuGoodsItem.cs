@@ -76,6 +76,7 @@ public class MenuGoodsItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
         else
         {
             Data.Num--;
+            isMove = false;
             goodsNum.text = Data.Num > 1 ? Data.Num.ToString() : string.Empty;
             goods.transform.position = oldPos;
         }

@@ -50,16 +50,17 @@ public class ResourcesManager : MonoBehaviour {
             tempName = allAnimationSprites[i].name;
             // A sprite belongs to the animation if its name equals name, or equals name once the
             // last '_' and what follows are removed. For example, "run_3" counts for "run".
-            if (tempName == name || (tempName.Substring(0, tempName.LastIndexOf('_')) == name)) {//去除最后编号
+            if (tempName == name || (tempName.LastIndexOf('_') >= 0 && tempName.Substring(0, tempName.LastIndexOf('_')) == name)) {//去除最后编号
                 ls.Add(allAnimationSprites[i]);
             }
         }
         sps = new Sprite[ls.Count];
         // Frames sort by the number after the last '_', so "run_10" follows "run_2" instead of
-        // coming before it as text would.
+        // coming before it as text would; the sprite named name itself has no number and comes first.
         ls.Sort(delegate (Sprite a, Sprite b) {
-            int lasta = int.Parse(a.name.Substring(a.name.LastIndexOf('_') + 1));
-            int lastb = int.Parse(b.name.Substring(b.name.LastIndexOf('_') + 1));
+            int lasta, lastb;
+            int.TryParse(a.name.Substring(a.name.LastIndexOf('_') + 1), out lasta);
+            int.TryParse(b.name.Substring(b.name.LastIndexOf('_') + 1), out lastb);
             return lasta.CompareTo(lastb);
         });
         ls.CopyTo(sps);

@@ -87,6 +87,7 @@ public class SelectNode : Node
     {
         base.Open();
         levelPanel.content.localPosition = Vector3.zero;
+        CurIcon = selectIconList[0];
         // After the reset to x = 0 this always shows left and hides right; left moves toward
         // higher indices.
         leftBtn.SetActive(levelPanel.content.localPosition.x >= 0);

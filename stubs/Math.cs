@@ -67,5 +67,7 @@ namespace UnityEngine
         public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 }

@@ -254,7 +254,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void FrameAnimationPlaysLoopsPingPongsPausesAndStops()
+    public void FrameAnimationPlaysLoopsPingPongsPausesStopsAndPlaysBackward()
     {
         var go = new GameObject("anim");
         var anim = go.AddComponent<AlternateAnimation>();
@@ -279,7 +279,7 @@ public class JobTests : GameTest
         anim.Loop = anim.PingPong = true;
         anim.Play();
         EngineHost.Step(1);
-        Assert.Equal(new[] { 1, 2, 2, 1, 0, 0 }, seen.Take(6));
+        Assert.Equal(new[] { 1, 2, 1, 0, 1, 2 }, seen.Take(6));
         anim.Pause();
         int count = seen.Count;
         EngineHost.Step(0.5f);
@@ -291,13 +291,16 @@ public class JobTests : GameTest
         count = seen.Count;
         EngineHost.Step(0.5f);
         Assert.True(anim.ObjectFrames[0].activeSelf && !anim.IsPlaying && seen.Count == count && ends == 1);
+        anim.PlayReverse();
+        EngineHost.Step(0.5f);
+        Assert.Equal(new[] { 2, 1, 0 }, seen.Skip(count).Take(3));
     }
 
     [Fact]
     public void ResourcesOrderFramesByNumberAndLoadDataAndPrefabs()
     {
-        Sprite[] sprites = new[] { "run_10", "jump_1", "run_2", "run_1" }.Select(n => Resources.Load<Sprite>("Anim/" + n)).ToArray();
-        Assert.Equal(new[] { "run_1", "run_2", "run_10" }, ResourcesManager.Instance.GetAnimationSprites("run", sprites).Select(s => s.name));
+        Sprite[] sprites = new[] { "run_10", "jump_1", "walk", "run_2", "run_1", "run" }.Select(n => Resources.Load<Sprite>("Anim/" + n)).ToArray();
+        Assert.Equal(new[] { "run", "run_1", "run_2", "run_10" }, ResourcesManager.Instance.GetAnimationSprites("run", sprites).Select(s => s.name));
         Assert.Contains("\"id\":30", ResourcesManager.Instance.GetJson("Level"));
         Assert.Equal("", ResourcesManager.Instance.GetJson("Missing"));
         GameObject guide = ResourcesManager.Instance.GetGameObject("Node/GuideNode", "Guide");
