@@ -35,7 +35,6 @@ public class LevelTests : GameTest
     [InlineData(13, "sb", "intro; tap d13_xj; use d13_xj sw13_xj; end xjAnim; use d13_jlq sw13_gw; end gwAnim")]
     [InlineData(14, "cg", "intro; tap d14_pg; use d14_pg sw14_pg; ev1 jbjAnim; end jbjAnim; tap d14_xj; use d14_xj sw14_xj; end jbjAnim; tap fdjAnim; tap sw14_zt; end dgAnim; tap guoAnim; end guoAnim")]
     [InlineData(14, "sb", "intro; tap rtAnim; end rtAnim")]
-    [InlineData(15, "cg", "intro; tap d15_mb; use d15_mb sw15_mb; end mbAnim; tap d15_byj; use d15_byj sw15_cd; ev1 cdAnim; end cdAnim")]
     [InlineData(15, "cg", "intro; tap sw15_mb1; tap sw15_mb2; end mcAnim; tap d15_mb; use d15_mb sw15_mb; end mbAnim; tap sw15_wb; use d15_mao sw15_yj; tap d15_byj; use d15_byj sw15_cd; ev1 cdAnim; end cdAnim")]
     [InlineData(15, "sb", "intro; tap d15_mb; use d15_mb sw15_nw; end hlAnim")]
     [InlineData(16, "cg", "intro; tap d16_jf; use d16_jf sw16_jf; end jfAnim; use d16_cz sw16_cz; end czAnim; use d16_hz sw16_els; end elsAnim; tap d16_dp; use d16_dp sw16_ps; end psAnim; end gouAnim")]
