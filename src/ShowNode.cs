@@ -10,7 +10,7 @@ public class ShowNode : Node
     public Image icon;
     public void SetIcon(string goodsName)
     {
-        var sprite = ResourcesManager.Instance.GetSprite("Goods/" + goodsName);
+        var sprite = ResourcesManager.Instance.GetSprite(UtilPath.goods + goodsName);
         if (sprite != null)
         {
             icon.sprite = sprite;
