@@ -22,7 +22,7 @@ public class ResourcesManager : MonoBehaviour {
         }
     }
 
-    public void OnDestory() {
+    public void OnDestroy() {
         _instance = null;
     }
 
@@ -91,9 +91,8 @@ public class ResourcesManager : MonoBehaviour {
     private T GetBundleFile<T>(string fileName, string folder)
         where T : Object {
         try {
-            var result = default(T);
             var path = folder + '/' + fileName;
-            result = Resources.Load<T>(path);
+            var result = Resources.Load<T>(path);
             // Retries with the folder prefix stripped, so "Sprites/x" falls back to "x" at the
             // Resources root.
             if (result == null) result = Resources.Load<T>(path.Remove(0, path.IndexOf("/") + 1));
