@@ -21,7 +21,7 @@ public class Lv_10 : LevelFrame
     /// <summary>
     /// Counts taps on tyAnim.
     /// </summary>
-    int curNun = 0;//点击次数
+    int curNum = 0;//点击次数
 
     public override void Open()
     {
@@ -66,11 +66,11 @@ public class Lv_10 : LevelFrame
 
     void OnClickNG()
     {
-        curNun++;
+        curNum++;
 
         // The first tap only turns sw_ngimg white. From the second tap on, the result depends on
         // where sw_ngimg sits.
-        if (curNun < 2)
+        if (curNum < 2)
         {
             sw_ngimg.color = Color.white;
         }

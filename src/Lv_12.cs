@@ -133,12 +133,12 @@ public class Lv_12 : LevelFrame
             if (nsAnim.gameObject.activeSelf)
             {
                 nsAnim.MyAnim.enabled = false;
-                CommonAnimation amin = GameTool.GetCom<CommonAnimation>(nsAnim.gameObject);
-                amin.time = 2;
-                amin.alpha = true;
-                amin.alphaList.Add(1);
-                amin.alphaList.Add(0);
-                amin.Play();
+                CommonAnimation anim = GameTool.GetCom<CommonAnimation>(nsAnim.gameObject);
+                anim.time = 2;
+                anim.alpha = true;
+                anim.alphaList.Add(1);
+                anim.alphaList.Add(0);
+                anim.Play();
             }
             if (sw_shui2.gameObject.activeSelf)
             {
