@@ -54,10 +54,10 @@ public class Lv_28 : LevelFrame
           {
               // The callback set here plays sw_men, and sw_men's end handler clears it, so it
               // belongs only to this d28_cz hand-out.
-              MenuFrame.Instance.getCallBack = new CallBack (() =>
+              MenuFrame.Instance.getCallBack = () =>
                  {
                      sw_men.Play();
-                 });
+                 };
               MenuFrame.Instance.AddGoods("d28_cz");
           };
         sw_men.pointEndAction = delegate ()

@@ -155,11 +155,10 @@ public class MenuGoodsItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     /// <summary>
     /// 将Vector3的Z改为0
     /// </summary>
-    /// <param name="lodVec"></param>
+    /// <param name="vec"></param>
     /// <returns></returns>
-    private Vector3 VectorZToZero(Vector3 lodVec)
+    private Vector3 VectorZToZero(Vector3 vec)
     {
-        Vector3 vec = new Vector3(goods.transform.localPosition.x, goods.transform.localPosition.y, 0);
-        return vec;
+        return new Vector3(vec.x, vec.y, 0);
     }
 }

@@ -23,9 +23,7 @@ public class UnityAdsMgr : MonoBehaviour
     void Start()
     {
         //广告id
-        string gameID = string.Empty;
-
-        gameID = UtilPath.unityAdsAndroidId;
+        string gameID = UtilPath.unityAdsAndroidId;
         Advertisement.Initialize(gameID);//输入iosID或者AndroidID
     }
 
